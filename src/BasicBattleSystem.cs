@@ -745,7 +745,7 @@ public class BasicBattleSystem : MonoBehaviour
 
         // The skill name picks the card animation and the PlayerPrefs key to lower. These names
         // must match the keys checked in OpenInfo and UseSkill.
-        Skill s = player.GetSkill();
+        BasicSkill s = player.GetSkill();
         switch(s.GetName()) {
             case "Heal":
                 // Heal is set straight to 0 rather than lowered by one, so it is spent after a

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine's static scene and PlayerPrefs.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the host on a fresh save folder and a seeded random, plays commands as a player
+/// clicks them, and fails when a script threw.
+/// </summary>
+public abstract class Play : IDisposable
+{
+    protected Play()
+    {
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "cardbattle-tests", Guid.NewGuid().ToString());
+        UnityEngine.Random.Generator = new System.Random(1);
+        Host.Start();
+    }
+
+    public void Dispose()
+    {
+        Assert.Empty(Engine.Errors);
+        Directory.Delete(Application.persistentDataPath, true);
+    }
+
+    // Runs commands one by one; each must reach an active component.
+    protected void Do(params string[] commands)
+    {
+        foreach (string command in commands)
+        {
+            Assert.Null(Host.Execute(command));
+        }
+    }
+
+    protected static T Get<T>() where T : Component
+    {
+        return (T)Host.Find(typeof(T));
+    }
+
+    protected static GameObject Object(string name)
+    {
+        return Engine.Objects.Single(found => found.name == name);
+    }
+
+    protected static bool Shown(string name)
+    {
+        return Object(name).activeSelf;
+    }
+
+    protected static string Text(string name)
+    {
+        return Object(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
+    protected static int Pref(string key)
+    {
+        return PlayerPrefs.GetInt(key);
+    }
+}

@@ -1,0 +1,107 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The start menu and its entry points, through the host's scenes.
+/// </summary>
+public class StartTests : Play
+{
+    [Fact]
+    public void NewGamePlaysTheIntroductionThenTheTutorial()
+    {
+        Assert.Equal("StartMenu", Engine.SceneName);
+        Assert.Equal(1, Pref("isMenu"));
+
+        Do("Test.NewGame");
+        Assert.Equal("First Map", Engine.SceneName);
+        Assert.Equal(0, Pref("isMenu"));
+        Assert.Equal(100, Pref("HP"));
+        Assert.True(Shown("Introduction"));
+        Assert.Equal("Introduction, line 1.", Text("dialogueText"));
+
+        Do("BasicDialogueManager.Next", "BasicDialogueManager.Next", "BasicDialogueManager.Next");
+        Assert.Equal(-1, Pref("Start"));
+        Assert.True(Shown("Tutorial"));
+        Assert.True(Shown("TutorialBackground"));
+        Assert.Equal("Tutorial, line 1.", Text("dialogueText"));
+        Assert.Contains("dialogueText: Tutorial, line 1.", Host.Screen());
+    }
+
+    [Fact]
+    public void LoadFromTheMenuRestoresTheSaveOrDoesNothingWithoutOne()
+    {
+        Do("SaveAndLoad.LoadButton", "SaveAndLoad.LoadGame");
+        Assert.Equal("StartMenu", Engine.SceneName);
+        Assert.Equal("Do you want to load the game?", Text("checkText"));
+
+        File.WriteAllText(Application.persistentDataPath + "/gamesave.save", "{\"start\":1,\"pointIndex\":3,\"HP\":70,\"MaxHP\":100,\"Alchemy\":4,\"level\":2}");
+        Do("SaveAndLoad.LoadGame");
+        Assert.Equal("First Map", Engine.SceneName);
+        Assert.Equal(3, Pref("PointIndex"));
+        Assert.Equal(70, Pref("HP"));
+        Assert.Equal(4, Pref("Alchemy"));
+        Assert.Equal(2, Pref("Level"));
+        Assert.True(Shown("Map1"));
+        Assert.True(Shown("Point3"));
+    }
+
+    [Fact]
+    public void TestEntryPointsOpenTheirPlace()
+    {
+        Do("Test.TestTutorial");
+        Assert.True(Shown("Tutorial"));
+        Assert.Equal("Tutorial, line 1.", Text("dialogueText"));
+
+        Host.Start();
+        Do("Test.Restart");
+        Assert.True(Shown("Map1"));
+        Assert.Equal("Opening, line 1.", Text("dialogueText"));
+        Assert.Equal(1, Pref("Start"));
+
+        Host.Start();
+        Do("Test.TestMap2");
+        Assert.True(Shown("Map2"));
+        Assert.Equal("Map2Opening, line 1.", Text("dialogueText"));
+
+        Host.Start();
+        Do("Test.TestMap3");
+        Assert.True(Shown("Map3"));
+        Assert.Equal("Map3Opening, line 1.", Text("dialogueText"));
+
+        Host.Start();
+        Do("Test.TestMap4");
+        Assert.True(Shown("LastMap"));
+        Assert.Equal("LastOpening, line 1.", Text("dialogueText"));
+
+        Host.Start();
+        Do("Test.EnemyIndex=7", "Test.TestBattle");
+        Assert.Equal("Battle", Engine.SceneName);
+        Assert.True(Shown("Witch"));
+        Assert.Equal(160, Pref("HP"));
+        Assert.Contains("Witch appears.", Text("battleText"));
+    }
+
+    [Fact]
+    public void BackAndExit()
+    {
+        Do("Test.Back");
+        Assert.Equal("First Map", Engine.SceneName);
+
+        Host.Start();
+        Do("Test.back");
+        Assert.Equal("First Map", Engine.SceneName);
+
+        Host.Start();
+        Do("Test.Exit");
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void ACommandThatReachesNothingSaysSo()
+    {
+        Assert.Equal("No active Point1Trigger in StartMenu.", Host.Execute("Point1Trigger.TriggerDialogue"));
+        Assert.Equal("Unknown command: hello", Host.Execute("hello"));
+        Assert.Null(Host.Execute("Test.NewGame"));
+    }
+}
