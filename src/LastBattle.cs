@@ -51,9 +51,9 @@ public class LastBattle : SpecificBattle
         yield return new WaitForSeconds(1.6f);
         CreateSpecialSentences1();
         StartCoroutine(TypeSentences());
-        // On turn 10 the battle is lost once the opening sentences are typed, whatever HP either
-        // side has.
-        if (battleSystem.turn == 10)
+        // In the round the Evil Wizard plays The End (turn 10), the battle is lost once the opening
+        // sentences are typed, whatever HP either side has.
+        if (enemy.GetSkillName().Equals("The End"))
             Lose();
         yield return new WaitForSeconds(.6f);
         CreateSpecialSentence2();
@@ -84,6 +84,7 @@ public class LastBattle : SpecificBattle
         else if (enemy.GetAction().Equals("None"))
         {
             enemy.SetHP(enemy.GetHP() - player.GetDamage());
+            isHit = true;
             return "Evil Wizard didn't defend your attack. -" + player.GetDamage() + " HP.";
         }
         
@@ -91,6 +92,7 @@ public class LastBattle : SpecificBattle
         {
             int damage = player.GetDamage();
             enemy.SetHP(enemy.GetHP() - damage);
+            isHit = true;
             return enemy.GetName() + " -" + damage + " HP.";
         }
         else if(result == 0)
@@ -100,6 +102,7 @@ public class LastBattle : SpecificBattle
             player.SetHP(player.GetHP() - d1);
             int d2 = (int)(player.GetDamage() * .8f);
             enemy.SetHP(enemy.GetHP() - d2);
+            isHit = true;
             GameObject.FindGameObjectWithTag("HPAnimation").GetComponent<HPBarAnimation>().TakeDamage();
             return enemy.GetName() + " -" + d2 + " HP, You -" + d1 + " HP.";
 

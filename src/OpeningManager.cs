@@ -12,6 +12,7 @@ public class OpeningManager : BasicDialogueManager
     public override void EndOfDialogue()
     {
         DialogueBox.SetActive(false);
+        nextButton.SetActive(false);
         Point1.SetActive(true);
         Opening.SetActive(false);
         PlayerPrefs.SetInt("PointIndex",1);

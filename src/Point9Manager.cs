@@ -59,6 +59,7 @@ public class Point9Manager : BasicDialogueManager
                 {
                     this.Teacher.SetActive(false);
                     DialogueBox.SetActive(false);
+                    nextButton.SetActive(false);
                     // Resetting to 0 lets the dialogue run from its start the next time Point9 is
                     // triggered.
                     currentIndex = 0;
@@ -75,6 +76,7 @@ public class Point9Manager : BasicDialogueManager
                 {
                     this.Teacher.SetActive(false);
                     DialogueBox.SetActive(false);
+                    nextButton.SetActive(false);
                     currentIndex = 0;
                 }
                 break;

@@ -31,8 +31,8 @@ public class SaveAndLoad : MonoBehaviour
         Save save = new Save();
         save.start = PlayerPrefs.GetInt("Start");
         save.pointIndex = PlayerPrefs.GetInt("PointIndex");
-        // isBack is always written as 0 here and LoadGame never restores it, so it does not carry
-        // across a save.
+        // isBack is always written as 0 here, and LoadGame restores it, so a loaded game never
+        // resumes a battle's after-dialogue.
         save.isBack = 0;
         save.point6 = PlayerPrefs.GetInt("Point6BattleNumber");
         save.point7 = PlayerPrefs.GetInt("Point7BattleNumber");
@@ -209,6 +209,7 @@ public class SaveAndLoad : MonoBehaviour
 
             PlayerPrefs.SetInt("PointIndex", save.pointIndex);
             PlayerPrefs.SetInt("Start", save.start);
+            PlayerPrefs.SetInt("isBack", save.isBack);
 
             PlayerPrefs.SetInt("Point6BattleNumber", save.point6);
             PlayerPrefs.SetInt("Point7BattleNumber", save.point7);

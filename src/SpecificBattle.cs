@@ -214,7 +214,7 @@ public class SpecificBattle : MonoBehaviour {
             else if (skillName == "Backtrack") {
                 GameObject.FindGameObjectWithTag("EnemyCardAnimation").GetComponent<CardAnimation>().BackTrack();
             }
-            else if (skillName == "RuleBreaker") {
+            else if (skillName == "Rule Breaker") {
                 GameObject.FindGameObjectWithTag("EnemyCardAnimation").GetComponent<CardAnimation>().RuleBreaker();
             }
             else if (skillName == "Turn Back the Clock") {
