@@ -18,7 +18,6 @@ public static class Host
     {
         Engine.SceneBuilder = Scenes.Build;
         Engine.QuitRequested = false;
-        Engine.Errors.Clear();
         SceneManager.LoadScene("StartMenu");
         Engine.Run();
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -17,6 +18,7 @@ public abstract class Play : IDisposable
     {
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "cardbattle-tests", Guid.NewGuid().ToString());
         UnityEngine.Random.Generator = new System.Random(1);
+        Engine.Errors.Clear();
         Host.Start();
     }
 
@@ -58,5 +60,29 @@ public abstract class Play : IDisposable
     protected static int Pref(string key)
     {
         return PlayerPrefs.GetInt(key);
+    }
+
+    protected static Animator Animator(string name)
+    {
+        return Object(name).GetComponent<Animator>();
+    }
+}
+
+/// <summary>
+/// A random source that hands out the given draws in order, then the lowest value, so a test
+/// decides what the enemy and the dice do.
+/// </summary>
+public class Rolls : System.Random
+{
+    private readonly Queue<int> draws;
+
+    public Rolls(params int[] draws)
+    {
+        this.draws = new Queue<int>(draws);
+    }
+
+    public override int Next(int minValue, int maxValue)
+    {
+        return draws.Count > 0 ? draws.Dequeue() : minValue;
     }
 }
