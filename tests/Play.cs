@@ -34,6 +34,7 @@ public abstract class Play : IDisposable
         foreach (string command in commands)
         {
             Assert.Null(Host.Execute(command));
+            Assert.True(Engine.Errors.Count == 0, command);
         }
     }
 
