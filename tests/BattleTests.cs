@@ -14,6 +14,7 @@ public class BattleTests : Play
     private void Battle(int enemy, params int[] rolls)
     {
         UnityEngine.Random.Generator = new Rolls(rolls);
+        Host.Start();
         Do("Test.EnemyIndex=" + enemy, "Test.TestBattle");
     }
 
@@ -373,13 +374,11 @@ public class BattleTests : Play
         Assert.Contains("You are hit by the second follow-up punch. -15 HP.", Text("battleText"));
         Assert.Equal("121/160", Text("PlayerHPText"));
 
-        Host.Start();
         Battle(6, 40);
         Magic("Holy");
         Assert.Contains("Rabbit recovers 12 HP.", Text("battleText"));
         Assert.Equal("44/60", Text("EnemyHPText"));
 
-        Host.Start();
         Battle(8, 90, 40);
         Magic("Holy");
         Magic("Curse");
@@ -387,13 +386,11 @@ public class BattleTests : Play
         Assert.Contains("Knight's damage was increased by 26%.", Text("battleText"));
         Assert.Equal(40, BattleSystem.enemy.GetDamage());
 
-        Host.Start();
         Battle(9, 40);
         Magic("Alchemy");
         Assert.Contains("Ghost attacks your soul. Max HP -40.", Text("battleText"));
         Assert.Equal("115/120", Text("PlayerHPText"));
 
-        Host.Start();
         Battle(10, 95, 50);
         Magic("Holy");
         Magic("Holy");

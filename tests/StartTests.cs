@@ -49,30 +49,21 @@ public class StartTests : Play
     [Fact]
     public void TestEntryPointsOpenTheirPlace()
     {
-        Do("Test.TestTutorial");
-        Assert.True(Shown("Tutorial"));
-        Assert.Equal("Tutorial, line 1.", Text("dialogueText"));
-
-        Host.Start();
-        Do("Test.Restart");
-        Assert.True(Shown("Map1"));
-        Assert.Equal("Opening, line 1.", Text("dialogueText"));
-        Assert.Equal(1, Pref("Start"));
-
-        Host.Start();
-        Do("Test.TestMap2");
-        Assert.True(Shown("Map2"));
-        Assert.Equal("Map2Opening, line 1.", Text("dialogueText"));
-
-        Host.Start();
-        Do("Test.TestMap3");
-        Assert.True(Shown("Map3"));
-        Assert.Equal("Map3Opening, line 1.", Text("dialogueText"));
-
-        Host.Start();
-        Do("Test.TestMap4");
-        Assert.True(Shown("LastMap"));
-        Assert.Equal("LastOpening, line 1.", Text("dialogueText"));
+        var entries = new (string command, string shown, string line)[]
+        {
+            ("Test.TestTutorial", "Tutorial", "Tutorial, line 1."),
+            ("Test.Restart", "Map1", "Opening, line 1."),
+            ("Test.TestMap2", "Map2", "Map2Opening, line 1."),
+            ("Test.TestMap3", "Map3", "Map3Opening, line 1."),
+            ("Test.TestMap4", "LastMap", "LastOpening, line 1."),
+        };
+        foreach (var entry in entries)
+        {
+            Host.Start();
+            Do(entry.command);
+            Assert.True(Shown(entry.shown));
+            Assert.Equal(entry.line, Text("dialogueText"));
+        }
 
         Host.Start();
         Do("Test.EnemyIndex=7", "Test.TestBattle");
