@@ -25,7 +25,7 @@ namespace UnityEngine
 
         private class Routine
         {
-            public object owner;
+            public MonoBehaviour owner;
             public IEnumerator body;
             public double resumeAt;
             public int frame;
@@ -187,7 +187,7 @@ namespace UnityEngine
         {
             foreach (Routine routine in routines.ToArray())
             {
-                if (routine.owner == owner || ((Component)routine.owner).gameObject == owner)
+                if (routine.owner == owner || routine.owner.gameObject == owner)
                 {
                     routine.stopped = true;
                     routines.Remove(routine);
