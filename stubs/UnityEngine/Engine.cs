@@ -13,8 +13,8 @@ namespace UnityEngine
         // Game time that one frame advances.
         public const double DeltaTime = 0.05;
 
-        public static double Time;
-        public static int Frame;
+        private static double Time;
+        private static int Frame;
         public static string SceneName;
         public static readonly List<GameObject> Objects = new List<GameObject>();
         public static readonly HashSet<KeyCode> HeldKeys = new HashSet<KeyCode>();
@@ -55,7 +55,7 @@ namespace UnityEngine
         }
 
         // Runs frames until nothing is pending, at least one and at most cap.
-        public static int Run(int cap = 100000)
+        public static void Run(int cap = 100000)
         {
             int frames = 0;
             do
@@ -63,7 +63,6 @@ namespace UnityEngine
                 Step();
                 frames++;
             } while (Pending && frames < cap && !QuitRequested);
-            return frames;
         }
 
         public static void Step()

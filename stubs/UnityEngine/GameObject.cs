@@ -46,11 +46,6 @@ namespace UnityEngine
             }
         }
 
-        public T AddComponent<T>() where T : Component, new()
-        {
-            return (T)AddComponent(typeof(T));
-        }
-
         public Component AddComponent(System.Type type)
         {
             Component component = (Component)System.Activator.CreateInstance(type);
