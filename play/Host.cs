@@ -63,7 +63,16 @@ public static class Host
             {
                 return "Unknown command: " + command;
             }
-            field.SetValue(target, Convert.ChangeType(member.Substring(equals + 1).Trim(), field.FieldType, CultureInfo.InvariantCulture));
+            object value;
+            try
+            {
+                value = Convert.ChangeType(member.Substring(equals + 1).Trim(), field.FieldType, CultureInfo.InvariantCulture);
+            }
+            catch (Exception exception) when (exception is FormatException || exception is InvalidCastException || exception is OverflowException)
+            {
+                return "Bad value: " + command;
+            }
+            field.SetValue(target, value);
         }
         else
         {

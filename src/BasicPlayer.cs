@@ -236,7 +236,7 @@ public class BasicPlayer : MonoBehaviour
             // Past level 10 each step adds 1 MaxHP and the damage line is left out, since damage
             // stays at 50.
             default:
-                PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") + 1);
+                PlayerPrefs.SetInt("Level", level + 1);
                 PlayerPrefs.SetInt("MaxHP", PlayerPrefs.GetInt("MaxHP") + 1);
                 PlayerPrefs.SetInt("HP", PlayerPrefs.GetInt("MaxHP"));
                 return "Level Up!" + "\n" + "Max HP" + " -> " + PlayerPrefs.GetInt("MaxHP");

@@ -631,8 +631,8 @@ public class BattleTests : Play
     [Fact]
     public void LevelUpNeedsAHundredExpALevelAndRaisesMaxHP()
     {
-        int[] maxHP = { 120, 130, 140, 150, 160, 170, 175, 178, 180, 181 };
-        for (int level = 1; level <= 10; level++)
+        int[] maxHP = { 120, 130, 140, 150, 160, 170, 175, 178, 180, 181, 201 };
+        for (int level = 1; level <= 11; level++)
         {
             int need = level < 10 ? level * 100 : 1000;
             PlayerPrefs.SetInt("EnemyIndex", 9);

@@ -93,6 +93,7 @@ public class StartTests : Play
     {
         Assert.Equal("No active Point1Trigger in StartMenu.", Host.Execute("Point1Trigger.TriggerDialogue"));
         Assert.Equal("Unknown command: hello", Host.Execute("hello"));
+        Assert.Equal("Bad value: Test.EnemyIndex=abc", Host.Execute("Test.EnemyIndex=abc"));
         Assert.Null(Host.Execute("Test.NewGame"));
     }
 }
