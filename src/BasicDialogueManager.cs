@@ -142,8 +142,7 @@ public class BasicDialogueManager : MonoBehaviour
 
         DialogueQueue1 = branch1;
         DialogueQueue2 = branch2;
-        // The choices are loaded before keyIndex is dequeued, because ReplaceChoice only loads
-        // them while indexQueue still has entries.
+        // The first pair of choices is loaded before the first key is taken.
         ReplaceChoice();
 
         if (indexQueue.Count > 0)
@@ -245,9 +244,9 @@ public class BasicDialogueManager : MonoBehaviour
 
     private void ReplaceChoice()
     {
-        // Loads the next pair of answers only while branch positions remain and both branch queues
-        // still have a Dialogue. Otherwise the earlier choice queues are left as they were.
-        if (indexQueue.Count != 0 && DialogueQueue1.Count > 0 && DialogueQueue2.Count > 0)
+        // Loads the next pair of answers while both branch queues still have a Dialogue. Otherwise
+        // the earlier choice queues are left as they were.
+        if (DialogueQueue1.Count > 0 && DialogueQueue2.Count > 0)
         {
             Dialogue d1 = DialogueQueue1.Dequeue();
             Dialogue d2 = DialogueQueue2.Dequeue();
@@ -354,8 +353,8 @@ public class BasicDialogueManager : MonoBehaviour
                 if (rand < 80)
                 {
                     PlayerPrefs.SetInt("EnemyIndex",4);
-                    // Both paths clear isBranching and restart the point with a fresh Dialogue
-                    // instead of showing a branch reply.
+                    // Both paths reset the count, clear isBranching and restart the point with a
+                    // fresh Dialogue instead of showing a branch reply.
                     point10.currentIndex = 0;
                     point10.isBranching = false;
                     point10.StartDialogue(GameObject.FindGameObjectWithTag("Point10").GetComponent<Point10Trigger>().special1);
@@ -363,6 +362,7 @@ public class BasicDialogueManager : MonoBehaviour
                 else
                 {
                     PlayerPrefs.SetInt("EnemyIndex",0);
+                    point10.currentIndex = 0;
                     point10.isBranching = false;
                     // -1 keeps a stale key from matching before special2's own indexes are loaded.
                     point10.keyIndex = -1;

@@ -152,6 +152,9 @@ public class BasicPlayer : MonoBehaviour
     /// 50 and raises the saved level by one.
     /// </summary>
     public bool CheckLevelUp() { //true == meet, false == not meet
+        // The level field follows the saved level, which an earlier LevelUp in this scene may
+        // have raised.
+        level = PlayerPrefs.GetInt("Level");
         int required = 0;
         switch (level) {
             case 1: required = 100; 
@@ -170,7 +173,7 @@ public class BasicPlayer : MonoBehaviour
             PlayerPrefs.SetInt("exp", PlayerPrefs.GetInt("exp") - required);
             exp = exp - required;
             // Bumps the saved level; the level field is untouched, so LevelUp still switches on
-            // the level read in Awake.
+            // the level read above.
             PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") + 1);
             return true;
         }

@@ -262,9 +262,8 @@ public class DragonBattle : SpecificBattle
                     HolyMode.SetActive(true);
                     CurseMode.SetActive(false);
                     break;
-                // Curse turns CurseMode on without turning HolyMode off, so if the field moves
-                // from Holy to Curse, both overlays stay visible.
                 case "Curse":
+                    HolyMode.SetActive(false);
                     CurseMode.SetActive(true);
                     break;
             }

@@ -27,6 +27,7 @@ public class Point21Manager : BasicDialogueManager
     {
         this.Teacher.SetActive(false);
         Alice.SetActive(false);
+        Ghost.SetActive(false);
         DialogueBox.SetActive(false);
         nextButton.SetActive(false);
         Point21.SetActive(false);

@@ -124,9 +124,8 @@ public class Test : MonoBehaviour
         SceneManager.LoadScene("First Map");
     }
     /// <summary>
-    /// Restores base stats and replays from point 0, but it does not reset the Reflection, Brave
-    /// Lance, Soul Attack, Backtrack or Reset keys, or the Point20 to Point27 keys, so those
-    /// survive a restart.
+    /// Restores base stats and replays from point 0; every point counter and skill but Heal is
+    /// cleared, so nothing of the earlier run survives a restart.
     /// </summary>
     public void Restart()
     {
@@ -140,6 +139,12 @@ public class Test : MonoBehaviour
         PlayerPrefs.SetInt("Point11Option", 0);
         PlayerPrefs.SetInt("Point14Option", 0);
         PlayerPrefs.SetInt("Point13BattleNumber", 0);
+        PlayerPrefs.SetInt("Point20Option", 0);
+        PlayerPrefs.SetInt("Point24BattleNumber", 0);
+        PlayerPrefs.SetInt("Point25BattleNumber", 0);
+        PlayerPrefs.SetInt("Point27BattleNumber", 0);
+        PlayerPrefs.SetInt("isPoint26", 0);
+        PlayerPrefs.SetInt("isPoint27", 0);
         PlayerPrefs.SetInt("hasLava", 0);
         PlayerPrefs.SetInt("hasPrediction", 0);
         PlayerPrefs.SetInt("hasShield", 0);
@@ -148,6 +153,11 @@ public class Test : MonoBehaviour
         PlayerPrefs.SetInt("hasLucky Draw", 0);
         PlayerPrefs.SetInt("hasDouble Punch", 0);
         PlayerPrefs.SetInt("hasAbsorb", 0);
+        PlayerPrefs.SetInt("hasReflection", 0);
+        PlayerPrefs.SetInt("hasBrave Lance", 0);
+        PlayerPrefs.SetInt("hasSoul Attack", 0);
+        PlayerPrefs.SetInt("hasBacktrack", 0);
+        PlayerPrefs.SetInt("hasReset", 0);
         PlayerPrefs.SetInt("exp", 0);
         PlayerPrefs.SetInt("Level", 1);
         PlayerPrefs.SetInt("Alchemy", 10);
@@ -164,7 +174,12 @@ public class Test : MonoBehaviour
         PlayerPrefs.SetInt("Double Punch", 0);
         PlayerPrefs.SetInt("Absorb", 0);
         PlayerPrefs.SetInt("Lucky Draw", 0);
-        // Point14Option is already cleared on line 114; writing it again does not change the
+        PlayerPrefs.SetInt("Reflection", 0);
+        PlayerPrefs.SetInt("Brave Lance", 0);
+        PlayerPrefs.SetInt("Soul Attack", 0);
+        PlayerPrefs.SetInt("Backtrack", 0);
+        PlayerPrefs.SetInt("Reset", 0);
+        // Point14Option is already cleared above; writing it again does not change the
         // result.
         PlayerPrefs.SetInt("Point14Option", 0);
         SceneManager.LoadScene("First Map");

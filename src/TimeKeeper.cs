@@ -50,21 +50,21 @@ public class TimeKeeper : BasicEnemy
             isUsingSkill = true;
             enemyAction = "Holy";
         }
-        else if (10 < random1 && random1 < 40)
+        else if (10 < random1 && random1 <= 40)
         {
             skillName = "Speed Up";
             battle.isSpeedUp = true;
             isUsingSkill = true;
             enemyAction = "None";
         }
-        else if (40 < random1 && random1 < 60)
+        else if (40 < random1 && random1 <= 60)
         {
             enemyAction = "Curse";
             battle.isStopping = true;
             isUsingSkill = true;
             skillName = "Time Freeze";
         }
-        else if (60 < random1 && random1 < 75)
+        else if (60 < random1 && random1 <= 75)
         {
             enemyAction = "Holy";
         }
@@ -106,13 +106,13 @@ public class TimeKeeper : BasicEnemy
                 nextAction = "Alchemy";
             }
         }
-        else if (40 < random2 && random2 < 60)
+        else if (40 < random2 && random2 <= 60)
         {
             nextSkill = "Time Freeze";
             isGoingToUseSkill = true;
             nextAction = "Curse";
         }
-        else if (60 < random2 && random2 < 75)
+        else if (60 < random2 && random2 <= 75)
         {
             nextAction = "Holy";
         }

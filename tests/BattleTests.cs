@@ -364,6 +364,14 @@ public class BattleTests : Play
         Magic("Holy");
         Assert.Contains("Dragon -70 HP.", Text("battleText"));
         Assert.Contains("You gain Transform × 1", Text("EndText"));
+
+        // From Holy to Curse only the Curse overlay stays.
+        Battle(4, 50, 50, 10, 90, 90);
+        Magic("Alchemy");
+        Assert.True(Shown("HolyMode"));
+        Magic("Alchemy");
+        Assert.True(Shown("CurseMode"));
+        Assert.False(Shown("HolyMode"));
     }
 
     [Fact]
@@ -510,6 +518,13 @@ public class BattleTests : Play
         Assert.Equal("160/160", Text("PlayerHPText"));
         Assert.Equal(6, Pref("Level"));
         Assert.Equal(5, Pref("exp"));
+
+        // Enough exp left for a second level-up in the same scene.
+        PlayerPrefs.SetInt("exp", 600);
+        Do("BasicBattleSystem.End");
+        Assert.Equal("Level Up!\nMax HP -> 170\nDamage -> 45", Text("EndText"));
+        Assert.Equal(7, Pref("Level"));
+        Assert.Equal(0, Pref("exp"));
     }
 
     [Fact]

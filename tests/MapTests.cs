@@ -189,6 +189,22 @@ public class MapTests : Play
         Assert.Equal("Battle", Engine.SceneName);
         Assert.Equal(1, Pref("EnemyIndex"));
         Assert.Equal(1, Pref("isBack"));
+
+        // With two branch positions, the second pair of choices opens at the second.
+        Map("Start", 1, "PointIndex", 1, "isBack", 0);
+        Point1Trigger trigger = Get<Point1Trigger>();
+        trigger.dialogue = new Dialogue { names = trigger.dialogue.names, dialogue = trigger.dialogue.dialogue, index = new int[] { 1, 3 } };
+        trigger.branch1.Enqueue(trigger.choice2);
+        trigger.branch2.Enqueue(trigger.choice1);
+        Do("Point1Trigger.TriggerDialogue");
+        Next(1);
+        Do("BasicDialogueManager.Choose2");
+        Next(2);
+        Assert.Equal("Point 1, line 3.", Text("dialogueText"));
+        Next(1);
+        Assert.True(Shown("button1"));
+        Assert.Equal("Point 1, choice 2.", Text("choiceText1"));
+        Assert.Equal("Point 1, choice 1.", Text("choiceText2"));
     }
 
     [Fact]
@@ -292,6 +308,15 @@ public class MapTests : Play
         Assert.Equal("Battle", Engine.SceneName);
         Assert.Equal(5, Pref("EnemyIndex"));
         Assert.Equal(2, Pref("Point10Option"));
+
+        // special2's own branch position counts from its first line.
+        UnityEngine.Random.Generator = new Rolls(90);
+        Branch(10, 3, 2);
+        Point10Trigger trigger = Get<Point10Trigger>();
+        trigger.special2 = new Dialogue { names = trigger.special2.names, dialogue = trigger.special2.dialogue, index = new int[] { 2 } };
+        Do("BasicDialogueManager.Choose1");
+        Next(2);
+        Assert.True(Shown("button1"));
     }
 
     [Fact]

@@ -65,6 +65,14 @@ public class StartTests : Play
             Assert.Equal(entry.line, Text("dialogueText"));
         }
 
+        // A restart after map 3 keeps none of its skills or counters.
+        Host.Start();
+        Do("Test.TestMap4");
+        PlayerPrefs.SetInt("isPoint26", 1);
+        Host.Start();
+        Do("Test.Restart");
+        Assert.Equal(0, Pref("hasReflection") + Pref("Brave Lance") + Pref("isPoint26"));
+
         Host.Start();
         Do("Test.EnemyIndex=7", "Test.TestBattle");
         Assert.Equal("Battle", Engine.SceneName);
